@@ -178,6 +178,49 @@ public class PlayerCar_Script : MonoBehaviour
         GUI.matrix = svMat; // restore matrix
     }
     
+    /// <summary>
+    /// Counts a checkpoint only when it is the next one in sorted order; checkpoint 0 after the last
+    /// one counts a lap, and the HUD's total of 2 laps finishes the race.
+    /// </summary>
+    public virtual void OnTriggerEnter (Collider other) {
+        int index = System.Array.IndexOf(checkPointsArray, other.gameObject);
+        if (index == carsController_Script.player_checkPoint + 1) {
+            carsController_Script.player_checkPoint = index;
+        }
+        else if (index == 0 && carsController_Script.player_checkPoint == checkPointsArray.Length - 1) {
+            carsController_Script.player_checkPoint = 0;
+            carsController_Script.player_lapCount++;
+            if (carsController_Script.player_lapCount == 2) {
+                finishRace();
+            }
+        }
+    }
+    
+    /// <summary>
+    /// Takes the race clock as the player's time, ranks the six cars by time and unlocks the next
+    /// level as the level screen's popups say: 3rd or better in level 1, 2nd or better in level 2,
+    /// 1st in level 3.
+    /// </summary>
+    public virtual void finishRace () {
+        Timer_Script.player_Timer = Timer_Script.timer;
+        Timer_Script.assignTimersToEachCar();
+        Timer_Script.setPositionsAccordingToTime();
+        int place = 1;
+        while ((float) Timer_Script.timePositionArray[place - 1] != Timer_Script.player_Timer) {
+            place++;
+        }
+        int level = PlayerPrefs.GetInt("LevelNumer");
+        if (level == 1 && place <= 3) {
+            PlayerPrefs.SetInt("UnlockedLevel2", 1);
+        }
+        else if (level == 2 && place <= 2) {
+            PlayerPrefs.SetInt("UnlockedLevel3", 1);
+        }
+        else if (level == 3 && place == 1) {
+            PlayerPrefs.SetInt("UnlockedLevel4", 1);
+        }
+    }
+    
     public virtual void assignCenterOfMassToSelectedCar () {
         // Car ids 1 to 6 each get their own center of mass; any other id keeps the rigidbody
         // default.

@@ -55,6 +55,12 @@ public class Timer_Script : MonoBehaviour
         this.countDown = 4;
         Time.timeScale = 1;
         Timer_Script.startRace = false;
+        Timer_Script.player_Timer = 0;
+        Timer_Script.enemy1_Timer = 0;
+        Timer_Script.enemy2_Timer = 0;
+        Timer_Script.enemy3_Timer = 0;
+        Timer_Script.enemy4_Timer = 0;
+        Timer_Script.enemy5_Timer = 0;
     }
 
     public void Update()
@@ -99,6 +105,15 @@ public class Timer_Script : MonoBehaviour
             GUI.Label(new Rect(900, 30, 300, 300), setTimeFormatforDisplay(Timer_Script.timer), this.timerStyle);
         else
             GUI.Label(new Rect(900, 30, 300, 300), "00:00:00", this.timerStyle);
+        // Once the player has finished, the standings list the six names by time, fastest first.
+        if (Timer_Script.player_Timer > 0)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                float time = (float)Timer_Script.timePositionArray[i];
+                GUI.Label(new Rect(350, 250 + 60 * i, 400, 60), (i + 1) + ". " + Timer_Script.hashTemp[time] + " " + setTimeFormatforDisplay(time), this.timerStyle);
+            }
+        }
             GUI.matrix = svMat;
     }
     public static void assignTimersToEachCar() {
