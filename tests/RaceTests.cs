@@ -129,10 +129,10 @@ public class RaceTests {
 
     [Fact]
     public void TwoLapsFinishTheRaceShowTheStandingsAndUnlockTheNextLevel() {
-        Play.Race(1);
+        Play.Race(3);
         Play.Lap();
         Play.Lap();
-        Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel2"));
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel4"));
         Assert.True(Timer_Script.player_Timer > 0);
         Assert.Contains("2/2", Play.Labels);
         Assert.Contains("1. Mira " + Timer_Script.setTimeFormatforDisplay(Timer_Script.player_Timer), Play.Labels);
@@ -142,8 +142,8 @@ public class RaceTests {
     }
 
     [Fact]
-    public void RivalsLapAndFinishWithTheirTimesAndALowPlaceUnlocksNothing() {
-        Play.Race(2);
+    public void RivalsLapAndFinishWithTheirTimesAndThePlaceDecidesTheUnlock() {
+        Play.Race(1);
         Play.Run("frames 250");
         Assert.Equal(1, carsController_Script.enemy1_lapCount);
         Assert.True(carsController_Script.enemy5_checkPoint > 0);
@@ -156,7 +156,13 @@ public class RaceTests {
         Play.Lap();
         Play.Lap();
         Assert.Equal(finishedAt, GameObject.Find("Enemy_AICar01").transform.position);
-        Assert.Equal(0, PlayerPrefs.GetInt("UnlockedLevel3"));
         Assert.Contains("3. Mira", Play.Labels);
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel2"));
+        Play.Race(2);
+        Play.Run("frames 480");
+        Play.Lap();
+        Play.Lap();
+        Assert.Contains("3. Mira", Play.Labels);
+        Assert.Equal(0, PlayerPrefs.GetInt("UnlockedLevel3"));
     }
 }
