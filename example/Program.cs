@@ -38,7 +38,7 @@ public static class Program {
                 default: output.WriteLine("unknown command: " + line); break;
             }
         }
-        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException) {
+        catch (Exception e) {
             output.WriteLine("cannot do '" + line + "': " + e.Message);
         }
         foreach (string entry in EngineHost.logged.Skip(logStart)) output.WriteLine("log: " + entry);

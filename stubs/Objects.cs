@@ -91,11 +91,8 @@ namespace UnityEngine {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public string name { get { return gameObject.name; } }
-        public string tag { get { return gameObject.tag; } }
         public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
-        public Camera camera { get { return gameObject.GetComponent<Camera>(); } }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
-        public Component GetComponent(string typeName) { return gameObject.GetComponent(typeName); }
     }
 
     public class Behaviour : Component {
