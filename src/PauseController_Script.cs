@@ -85,6 +85,7 @@ public class PauseController_Script : MonoBehaviour
                 // Reloads the loading scene, which rebuilds the race from the saved level number.
                 Application.LoadLevel("loadingScene");
                 restarted = false;
+                paused = false;
                 SoundController_Script.EVolume = StartUpSoundController_Script.buttonSound.volume;
                 SoundController_Script.LVolume = 0;
             }

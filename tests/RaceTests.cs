@@ -44,6 +44,7 @@ public class RaceTests {
         Play.Run("tap 40 110", "tap 370 350");
         Assert.Equal("loadingScene", Play.Level);
         Assert.Equal(1f, Time.timeScale);
+        Assert.False(PauseController_Script.paused);
         Play.Run("frames 1");
         Assert.Equal("gamePlayScene 2", Play.Level);
         Play.Run("frames 32", "tap 40 110", "tap 370 450");
