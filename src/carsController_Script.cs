@@ -179,10 +179,10 @@ public class carsController_Script : MonoBehaviour {
         GUI.skin.button.fontSize = 30;
         GUI.skin.label.fontSize = 40;
         // The wrong-way label is drawn even while paused. Position and lap are hidden.
-        GUI.Label(new Rect((float)(380), (float)(160), (float)(300), (float)(50)), this.wrongWayText, this.randomTextStyle);
+        GUI.Label(new Rect(380, 160, 300, 50), this.wrongWayText, this.randomTextStyle);
         if (!PauseController_Script.paused) {
-            GUI.Label(new Rect((float)(160), (float)(10), (float)(100), (float)(50)), this.positionText, this.randomTextStyle);
-            GUI.Label(new Rect((float)(910), (float)(80), (float)(100), (float)(50)), this.lapText, this.randomTextStyle);
+            GUI.Label(new Rect(160, 10, 100, 50), this.positionText, this.randomTextStyle);
+            GUI.Label(new Rect(910, 80, 100, 50), this.lapText, this.randomTextStyle);
         }
         GUI.matrix = matrix;
     }

@@ -57,32 +57,32 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         GUI.skin = this.skin;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect((float)(0), (float)(0), (float)(1024), (float)(768)), String.Empty, this.bgLayerStyle);
-        if (GUI.Button(new Rect((float)(20), (float)(660), (float)(180), (float)(80)), String.Empty, this.backButtonStyle)) {
+        GUI.Box(new Rect(0, 0, 1024, 768), String.Empty, this.bgLayerStyle);
+        if (GUI.Button(new Rect(20, 660, 180, 80), String.Empty, this.backButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             Application.LoadLevel("mainMenuScene");
             AppTrackerAndroid.loadModule("inapp");
         }
-        GUI.DrawTexture(new Rect((float)(70), (float)(330), (float)(150), (float)(168)), this.soundHud);
-        if (GUI.Button(new Rect((float)(210), (float)(400), (float)(57), (float)(57)), String.Empty, this.plusButtonStyle)) {
+        GUI.DrawTexture(new Rect(70, 330, 150, 168), this.soundHud);
+        if (GUI.Button(new Rect(210, 400, 57, 57), String.Empty, this.plusButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             // The HUD level changes before the volume message is sent. At a limit the level stays
             // put, but the volume message is still sent.
             this.soundProgressInc();
             this.startUpSoundController.SendMessage("soundVolumeInc");
         }
-        if (GUI.Button(new Rect((float)(18), (float)(400), (float)(57), (float)(57)), String.Empty, this.minusButtonStyle)) {
+        if (GUI.Button(new Rect(18, 400, 57, 57), String.Empty, this.minusButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             this.soundProgressDec();
             this.startUpSoundController.SendMessage("soundVolumeDec");
         }
-        GUI.DrawTexture(new Rect((float)(410), (float)(330), (float)(150), (float)(168)), this.fxHud);
-        if (GUI.Button(new Rect((float)(555), (float)(400), (float)(57), (float)(57)), String.Empty, this.plusButtonStyle)) {
+        GUI.DrawTexture(new Rect(410, 330, 150, 168), this.fxHud);
+        if (GUI.Button(new Rect(555, 400, 57, 57), String.Empty, this.plusButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             this.FXProgressInc();
             this.startUpSoundController.SendMessage("FXVolumeInc");
         }
-        if (GUI.Button(new Rect((float)(350), (float)(400), (float)(57), (float)(57)), String.Empty, this.minusButtonStyle)) {
+        if (GUI.Button(new Rect(350, 400, 57, 57), String.Empty, this.minusButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             this.FXProgressDec();
             this.startUpSoundController.SendMessage("FXVolumeDec");
