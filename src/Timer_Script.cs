@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 [Serializable]
 public class Timer_Script : MonoBehaviour

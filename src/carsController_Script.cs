@@ -1,7 +1,5 @@
 using System;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
-using System.Linq.Expressions;
 using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]

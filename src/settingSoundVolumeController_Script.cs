@@ -1,7 +1,4 @@
 using System;
-using UnityScript.Lang;
-using System.Linq.Expressions;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class settingSoundVolumeController_Script : MonoBehaviour {
