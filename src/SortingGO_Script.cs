@@ -9,17 +9,16 @@ public class SortingGO_Script : MonoBehaviour
     /// array; equal values are swapped only when strictly greater.
     /// </summary>
     public static GameObject[] SortArray (GameObject[] arrToSort) {
-        GameObject[] objArray = arrToSort;
-        for (int i = 0; i < objArray.Length; i++) {
-            for (int j = i + 1; j < objArray.Length; j++) {
-                if (UnityScript.Lang.UnityBuiltins.parseInt((objArray[i].gameObject.name).ToString()) > UnityScript.Lang.UnityBuiltins.parseInt((objArray[j].gameObject.name).ToString())) {
-                    GameObject tempGO = objArray[i];
-                    objArray[i] = objArray[j];
-                    objArray[j] = tempGO;
+        for (int i = 0; i < arrToSort.Length; i++) {
+            for (int j = i + 1; j < arrToSort.Length; j++) {
+                if (UnityScript.Lang.UnityBuiltins.parseInt(arrToSort[i].name) > UnityScript.Lang.UnityBuiltins.parseInt(arrToSort[j].name)) {
+                    GameObject tempGO = arrToSort[i];
+                    arrToSort[i] = arrToSort[j];
+                    arrToSort[j] = tempGO;
                 }
             }
         }
-        return objArray;
+        return arrToSort;
     }
     
     public virtual void Main () {

@@ -35,7 +35,6 @@ namespace UnityEngine {
             EngineHost.objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public Camera camera { get { return GetComponent<Camera>(); } }
 
