@@ -96,7 +96,7 @@ public class PlayerCar_Script : MonoBehaviour
         if (EngineRPM >= MaxEngineRPM) {
             AppropriateGear = CurrentGear;
             for (int i = 0; i < GearRatio.Length; i++) {
-                if (((FrontLeftWheel.rpm * GearRatio[i])) < MaxEngineRPM) {
+                if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM) {
                     AppropriateGear = i;
                     break;
                 }
@@ -107,8 +107,8 @@ public class PlayerCar_Script : MonoBehaviour
         // keeping the current gear when none fits.
         if (EngineRPM <= MinEngineRPM) {
             AppropriateGear = CurrentGear;
-            for (int j = (GearRatio.Length) - 1; j >= 0; j--) {
-                if (((FrontLeftWheel.rpm * GearRatio[j])) > MinEngineRPM) {
+            for (int j = GearRatio.Length - 1; j >= 0; j--) {
+                if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM) {
                     AppropriateGear = j;
                     break;
                 }
@@ -127,8 +127,8 @@ public class PlayerCar_Script : MonoBehaviour
         GUI.skin = skin;
         GUI.skin.button.fontSize = 30;
         GUI.skin.label.fontSize = 40;
-        GUI.DrawTexture(new Rect((-6), (-7), 1040, 150), bgLayertopTexture); 
-        if (!(disableControls)) {
+        GUI.DrawTexture(new Rect(-6, -7, 1040, 150), bgLayertopTexture); 
+        if (!disableControls) {
             // RepeatButton reports true each frame it is held, so releasing it drops speedFactor
             // back to 0 once the race has started.
             if (GUI.RepeatButton(new Rect(685, 670, 370, 100), string.Empty, raceButtonStyle)) {
@@ -142,29 +142,28 @@ public class PlayerCar_Script : MonoBehaviour
                 }
             }
             // This rect spans the whole bottom strip and overlaps the race button rect.
-            if ((GUI.RepeatButton(new Rect(-10, 674, 1100, 100), string.Empty, brakeButtonStyle) && Timer_Script.startRace)) {
+            if (GUI.RepeatButton(new Rect(-10, 674, 1100, 100), string.Empty, brakeButtonStyle) && Timer_Script.startRace) {
                 rigidbody.drag = 4;
             }
             // Reverse is checked after the race button, so holding it overrides that frame's
             // speedFactor with -1.
-            if ((GUI.RepeatButton(new Rect(0, 570, 370, 100), string.Empty, reverseButtonStyle) && Timer_Script.startRace)) {
+            if (GUI.RepeatButton(new Rect(0, 570, 370, 100), string.Empty, reverseButtonStyle) && Timer_Script.startRace) {
                 speedFactor = -1;
             }
             if (GUI.Button(new Rect(885, 125, 150, 150), string.Empty, cameraButtontStyle)) {
                 // Cycles three views: far chase (40, 12), front camera, then back to the nearer
                 // chase (25, 8).
-                int currentCamera = cameraCounter;
-                if (currentCamera == 0) {
+                if (cameraCounter == 0) {
                     CameraSmoothFollow_Script.distance = 40;
                     CameraSmoothFollow_Script.height = 12;
                     cameraCounter = 1;
                 }
-                else if (currentCamera == 1) {
+                else if (cameraCounter == 1) {
                     GameObject.Find("FrontCamera").camera.enabled = true;
                     GameObject.Find("Main Camera").camera.enabled = false;
                     cameraCounter = 2;
                 }
-                else if (currentCamera == 2) {
+                else if (cameraCounter == 2) {
                     GameObject.Find("FrontCamera").camera.enabled = false;
                     GameObject.Find("Main Camera").camera.enabled = true;
                     CameraSmoothFollow_Script.distance = 25;
@@ -229,16 +228,16 @@ public class PlayerCar_Script : MonoBehaviour
             rigidbody.centerOfMass = new Vector3(0.03f, 0, 0);
         }
         else if (selectedCar == 2) {
-            rigidbody.centerOfMass = new Vector3((-0.038f), 0.1f, 0);
+            rigidbody.centerOfMass = new Vector3(-0.038f, 0.1f, 0);
         }
         else if (selectedCar == 3) {
             rigidbody.centerOfMass = new Vector3(0.03f, 0.1f, 0);
         }
         else if (selectedCar == 4) {
-            rigidbody.centerOfMass = new Vector3((-0.085f), 0.1f, 0);
+            rigidbody.centerOfMass = new Vector3(-0.085f, 0.1f, 0);
         }
         else if (selectedCar == 5) {
-            rigidbody.centerOfMass = new Vector3((-0.052f), 0.1f, 0);
+            rigidbody.centerOfMass = new Vector3(-0.052f, 0.1f, 0);
         }
         else if (selectedCar == 6) {
             rigidbody.centerOfMass = new Vector3(0.03f, 0, 0);
