@@ -58,8 +58,6 @@ public class carsController_Script : MonoBehaviour {
         this.originalHeight = 768f;
         this.positionArray = new Array();
     }
-    static carsController_Script() {
-    }
     public virtual void Start() {
         carsController_Script.player_lapCount = 0;
         carsController_Script.enemy1_lapCount = 0;
@@ -113,18 +111,18 @@ public class carsController_Script : MonoBehaviour {
     /// 270 + 10 = 280. A lap count above 4 leaves the last offset in place.
     /// </summary>
     public virtual void manageCarLaps() {
-        int i = carsController_Script.player_lapCount;
-        if (i == 0) this.player_lapCountCheck = 0; else if (i == 1) this.player_lapCountCheck = 135; else if (i == 2) this.player_lapCountCheck = 270; else if (i == 3) this.player_lapCountCheck = 405; else if (i == 4) this.player_lapCountCheck = 540;
-        int j = carsController_Script.enemy1_lapCount;
-        if (j == 0) this.enemy1_lapCountCheck = 0; else if (j == 1) this.enemy1_lapCountCheck = 135; else if (j == 2) this.enemy1_lapCountCheck = 270; else if (j == 3) this.enemy1_lapCountCheck = 405; else if (j == 4) this.enemy1_lapCountCheck = 540;
-        int k = carsController_Script.enemy2_lapCount;
-        if (k == 0) this.enemy2_lapCountCheck = 0; else if (k == 1) this.enemy2_lapCountCheck = 135; else if (k == 2) this.enemy2_lapCountCheck = 270; else if (k == 3) this.enemy2_lapCountCheck = 405; else if (k == 4) this.enemy2_lapCountCheck = 540;
-        int l = carsController_Script.enemy3_lapCount;
-        if (l == 0) this.enemy3_lapCountCheck = 0; else if (l == 1) this.enemy3_lapCountCheck = 135; else if (l == 2) this.enemy3_lapCountCheck = 270; else if (l == 3) this.enemy3_lapCountCheck = 405; else if (l == 4) this.enemy3_lapCountCheck = 540;
-        int m = carsController_Script.enemy4_lapCount;
-        if (m == 0) this.enemy4_lapCountCheck = 0; else if (m == 1) this.enemy4_lapCountCheck = 135; else if (m == 2) this.enemy4_lapCountCheck = 270; else if (m == 3) this.enemy4_lapCountCheck = 405; else if (m == 4) this.enemy4_lapCountCheck = 540;
-        int n = carsController_Script.enemy5_lapCount;
-        if (n == 0) this.enemy5_lapCountCheck = 0; else if (n == 1) this.enemy5_lapCountCheck = 135; else if (n == 2) this.enemy5_lapCountCheck = 270; else if (n == 3) this.enemy5_lapCountCheck = 405; else if (n == 4) this.enemy5_lapCountCheck = 540;
+        int playerLaps = carsController_Script.player_lapCount;
+        if (playerLaps == 0) this.player_lapCountCheck = 0; else if (playerLaps == 1) this.player_lapCountCheck = 135; else if (playerLaps == 2) this.player_lapCountCheck = 270; else if (playerLaps == 3) this.player_lapCountCheck = 405; else if (playerLaps == 4) this.player_lapCountCheck = 540;
+        int enemy1Laps = carsController_Script.enemy1_lapCount;
+        if (enemy1Laps == 0) this.enemy1_lapCountCheck = 0; else if (enemy1Laps == 1) this.enemy1_lapCountCheck = 135; else if (enemy1Laps == 2) this.enemy1_lapCountCheck = 270; else if (enemy1Laps == 3) this.enemy1_lapCountCheck = 405; else if (enemy1Laps == 4) this.enemy1_lapCountCheck = 540;
+        int enemy2Laps = carsController_Script.enemy2_lapCount;
+        if (enemy2Laps == 0) this.enemy2_lapCountCheck = 0; else if (enemy2Laps == 1) this.enemy2_lapCountCheck = 135; else if (enemy2Laps == 2) this.enemy2_lapCountCheck = 270; else if (enemy2Laps == 3) this.enemy2_lapCountCheck = 405; else if (enemy2Laps == 4) this.enemy2_lapCountCheck = 540;
+        int enemy3Laps = carsController_Script.enemy3_lapCount;
+        if (enemy3Laps == 0) this.enemy3_lapCountCheck = 0; else if (enemy3Laps == 1) this.enemy3_lapCountCheck = 135; else if (enemy3Laps == 2) this.enemy3_lapCountCheck = 270; else if (enemy3Laps == 3) this.enemy3_lapCountCheck = 405; else if (enemy3Laps == 4) this.enemy3_lapCountCheck = 540;
+        int enemy4Laps = carsController_Script.enemy4_lapCount;
+        if (enemy4Laps == 0) this.enemy4_lapCountCheck = 0; else if (enemy4Laps == 1) this.enemy4_lapCountCheck = 135; else if (enemy4Laps == 2) this.enemy4_lapCountCheck = 270; else if (enemy4Laps == 3) this.enemy4_lapCountCheck = 405; else if (enemy4Laps == 4) this.enemy4_lapCountCheck = 540;
+        int enemy5Laps = carsController_Script.enemy5_lapCount;
+        if (enemy5Laps == 0) this.enemy5_lapCountCheck = 0; else if (enemy5Laps == 1) this.enemy5_lapCountCheck = 135; else if (enemy5Laps == 2) this.enemy5_lapCountCheck = 270; else if (enemy5Laps == 3) this.enemy5_lapCountCheck = 405; else if (enemy5Laps == 4) this.enemy5_lapCountCheck = 540;
     }
     public virtual void displayLaps() {
         // The lap total is fixed at 2, whatever the track.
