@@ -7,8 +7,7 @@ public class LoadingScript : MonoBehaviour
     private string loadLevel;
     
     public virtual IEnumerator Start () {
-        int LevelNum;
-        LevelNum = PlayerPrefs.GetInt("LevelNumer");
+        int LevelNum = PlayerPrefs.GetInt("LevelNumer");
         // Only 1 to 4 are mapped; any other value leaves loadLevel unset when LoadLevelAsync is
         // called.
         if (LevelNum == 1) {
