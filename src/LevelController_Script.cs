@@ -77,7 +77,7 @@ public class LevelController_Script : MonoBehaviour
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect(0, 0, 1024, 768), string.Empty, bgLayerStyle);
+        GUI.Box(new Rect(0, 0, originalWidth, originalHeight), string.Empty, bgLayerStyle);
         // Level buttons are only live while no popup is open, so a tap under the popup cannot
         // start a level.
         if (!displayPopUp1 && !displayPopUp2 && !displayPopUp3) { 
@@ -141,21 +141,21 @@ public class LevelController_Script : MonoBehaviour
         // The three popups share one rectangle and close button; each is cleared only by its own
         // close button.
         if (displayPopUp1) {
-            GUI.DrawTexture(new Rect(0, 180, 1024, 384), popUpBGTexture);
+            GUI.DrawTexture(new Rect(0, 180, originalWidth, 384), popUpBGTexture);
             GUI.Label(new Rect(350, 340, 300, 500), "To Unlock:\nCross Finish Line atleast 3rd in Level 1", labelStyle);
             if (GUI.Button(new Rect(795, 265, 68, 68), string.Empty, crossButtonStyle)) {
                 displayPopUp1 = false;
             }
         }
         if (displayPopUp2) {
-            GUI.DrawTexture(new Rect(0, 180, 1024, 384), popUpBGTexture);
+            GUI.DrawTexture(new Rect(0, 180, originalWidth, 384), popUpBGTexture);
             GUI.Label(new Rect(350, 340, 300, 500), "To Unlock:\nCross Finish Line atleast 2nd in Level 2", labelStyle);
             if (GUI.Button(new Rect(795, 265, 68, 68), string.Empty, crossButtonStyle)) {
                 displayPopUp2 = false;
             }
         }
         if (displayPopUp3) {
-            GUI.DrawTexture(new Rect(0, 180, 1024, 384), popUpBGTexture);
+            GUI.DrawTexture(new Rect(0, 180, originalWidth, 384), popUpBGTexture);
             GUI.Label(new Rect(350, 340, 300, 500), "To Unlock:\nCross Finish Line 1st in Level 3", labelStyle);
             if (GUI.Button(new Rect(795, 265, 68, 68), string.Empty, crossButtonStyle)) {
                 displayPopUp3 = false;

@@ -46,7 +46,7 @@ public class MainMenuController_Script : MonoBehaviour
         GUI.skin = skin;
         GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect(0, 0, 1024, 768), string.Empty, bgLayerStyle);
+        GUI.Box(new Rect(0, 0, originalWidth, originalHeight), string.Empty, bgLayerStyle);
         // The three buttons share x and width and are stacked 100 virtual pixels apart.
         if (GUI.Button(new Rect(750, 250, 250, 100), string.Empty, playButtonSyle)) {
             startUpSoundController.SendMessage("playButtonSound");

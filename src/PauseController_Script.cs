@@ -53,7 +53,7 @@ public class PauseController_Script : MonoBehaviour
             // Set every frame while paused, so time stays frozen even if something else changes
             // timeScale.
             Time.timeScale = 0;
-            GUI.Box(new Rect(0, 0, 1024, 768), string.Empty, bgLayerStyle);
+            GUI.Box(new Rect(0, 0, originalWidth, originalHeight), string.Empty, bgLayerStyle);
             GUI.DrawTexture(new Rect(650, 90, 272, 30), pauseTexture);
             if (GUI.Button(new Rect(250, 200, 250, 100), string.Empty, resumeButtonSyle)) {
                 resumed = true;

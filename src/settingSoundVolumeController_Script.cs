@@ -54,7 +54,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
         GUI.skin = this.skin;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
         GUI.skin.label.fontSize = 30;
-        GUI.Box(new Rect(0, 0, 1024, 768), String.Empty, this.bgLayerStyle);
+        GUI.Box(new Rect(0, 0, this.originalWidth, this.originalHeight), String.Empty, this.bgLayerStyle);
         if (GUI.Button(new Rect(20, 660, 180, 80), String.Empty, this.backButtonStyle)) {
             this.startUpSoundController.SendMessage("playButtonSound");
             Application.LoadLevel("mainMenuScene");
